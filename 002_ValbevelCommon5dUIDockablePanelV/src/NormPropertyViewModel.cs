@@ -1,6 +1,5 @@
 using Valbevel.Common5d.Norms;
 using Valbevel.CommonUI.Mvvm;
-using Valbevel.CommonUI.Utils;
 using System.Windows.Controls;
 
 namespace Valbevel.Common5d.UI.DockablePanel.ViewModels;
