@@ -2,6 +2,7 @@ using Microsoft.Win32;
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
@@ -16,10 +17,7 @@ public class InstallerTests
     static readonly Type Program = Type.GetType("CadLib5dInstaller.Program, CadLib5dInstaller");
     static readonly string Plugin = Path.Combine(Path.GetDirectoryName(Program.Assembly.Location), "CadLib5dPlugin.dll");
 
-    /// <summary>
-    /// Runs the installer's Main against a CADLib folder holding the given plugins.xml (none when
-    /// null), closing each message box, and returns plugins.xml afterwards (null when absent).
-    /// </summary>
+    // Runs Main on a new CADLib folder, closing each message box; returns its plugins.xml, or null.
     static string Install(string pluginsXml, bool registered = true)
     {
         string cadLib = Directory.CreateDirectory(Path.Combine(Temp, Guid.NewGuid().ToString())).FullName;
@@ -33,7 +31,7 @@ public class InstallerTests
         using (var timer = new Timer { Interval = 200, Enabled = true })
         {
             timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Close());
-            Program.GetMethod("Main", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+            Program.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic)
                 .Invoke(null, new object[] { new string[0] });
         }
         return File.Exists(file) ? File.ReadAllText(file) : null;
