@@ -29,7 +29,7 @@ namespace CadLib5dInstaller
                     MessageBox.Show("Путь к файлу плагинов CADLib не найден!\nПереустановка CADLib может решить проблему.", PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                string plugin5dPath = Path.Combine(GetCurrentDirectory(), PLUGIN_NAME);
+                string plugin5dPath = Path.Combine(GetInstallerDirectory(), PLUGIN_NAME);
                 WritePlugin5dToPlugins(plugin5dPath, cadLibPluginsFilePath);
             }
             catch (Exception ex)
@@ -43,7 +43,7 @@ namespace CadLib5dInstaller
         /// <summary>
         /// The plugin DLL is expected in the same folder as this installer.
         /// </summary>
-        private static string GetCurrentDirectory() => Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+        private static string GetInstallerDirectory() => Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
         /// <summary>
         /// Путь установки CADLib из реестра
