@@ -10,6 +10,6 @@ namespace mstManagedAPI
         /// Marshals the bool as one byte, so native callers see a 1-byte boolean.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        bool ReportProgress(System.String strMessage, double fProgress);
-    };
+        bool ReportProgress(string strMessage, double fProgress);
+    }
 }
